@@ -1,0 +1,80 @@
+using System;
+using System.Drawing;
+
+namespace GraphLibrary
+{
+	/// <summary>
+	/// Horizontal axis. myFontCount 5 gives each tick room for about five characters.
+	/// </summary>
+	public class CoordinateX : Coordinate
+	{
+	    public CoordinateX() : base()
+        {
+            myFontCount = 5;
+        }
+
+        /// <summary>
+        /// Tries 0, 30, 45 and 90 degrees in turn and keeps the first rotation whose bounding width
+        /// fits 70% of the per-tick space. 90 degrees is accepted regardless. LabelMaxSize is
+        /// replaced by the rotated bounds. A gradCnt of 0 throws DivideByZeroException.
+        /// </summary>
+        protected override void CalcRotatedLabelSize(int gradCnt)
+        {
+            //caluculating scale and max label size
+            //label size
+            const Double labelSpace = 0.7;
+            var nextLabelRoomSize = this.Length / gradCnt * labelSpace;
+            var angleList = new double[] { 0.0, Math.PI / 6.0, Math.PI / 4.0, Math.PI / 2.0 };
+
+            for (int i = 0; i < angleList.Length; i++)
+            {
+                var rotateSize = (double)this.LabelMaxSize.Width * Math.Cos(angleList[i]) +
+                    (double)this.LabelMaxSize.Height * Math.Sin(angleList[i]);
+                if (rotateSize > nextLabelRoomSize && i < angleList.Length - 1)
+                    continue;
+ 
+                myGraduationLabelAngle = angleList[i];
+                this.labelMaxSize.Height =
+                    (int)Math.Ceiling((Double)this.LabelMaxSize.Width * Math.Sin(angleList[i]) +
+                    (Double)this.LabelMaxSize.Height * Math.Cos(angleList[i]));
+                this.labelMaxSize.Width = (int)rotateSize;
+                break;
+            }
+        }
+
+        /// <summary>
+        /// Shrinks the usable length so the origin label and the last tick label fit inside
+        /// StartPosition..EndPosition. Each reserve changes the scale, so calcScale runs after
+        /// every step.
+        /// </summary>
+        public override void adjustScale(int labelSize)
+        {
+			if (max == min)
+            {
+				return;
+            }
+			adjustGraphAreaForLabel0 = 0;
+			adjustGraphAreaForLabel1 = 0;
+			calcScale();
+
+			int min0Position = ToCoordinate( Origin.Value );
+			if (min0Position + adjustGraphAreaForLabel0 - labelSize < StartPosition)
+			{
+				adjustGraphAreaForLabel0 = (labelSize - (min0Position - this.StartPosition)) + 1;
+			}
+			calcScale();
+
+
+			var lastValue = (double)graduationMax * myGraduationKeta;
+
+			min0Position = ToCoordinate( lastValue );
+			var lastLabelSize = chartControl.ChartGraphics.MeasureString(lastValue.ToString(), this.Font);
+			if (min0Position - adjustGraphAreaForLabel1 + lastLabelSize.Width > EndPosition + adjustGraphAreaForLabel1)
+			{
+				adjustGraphAreaForLabel1 = min0Position + (int)lastLabelSize.Width - (EndPosition + adjustGraphAreaForLabel1);
+			}
+			calcScale();
+
+        }
+    }
+}
