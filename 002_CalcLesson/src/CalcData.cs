@@ -85,13 +85,13 @@ namespace CalcLesson
             UserName = user;
             AllTestResult = new TestResult[6];
 
-            // Drill types from Multiple up to EasyAdd get plain records; EasyAdd up to Num get
-            // overflow-aware ones, so the array needs (int)CalcType.Num to be at most 6.
+            // Drill types from Multiple up to EasyAdd get plain records; EasyAdd up to End get
+            // overflow-aware ones, so the array needs (int)CalcType.End to be at most 6.
             for (CalcType calcMode = CalcType.Multiple; calcMode < CalcType.EasyAdd; ++calcMode)
             {
                 AllTestResult[(int)calcMode] = new TestResult(calcMode);
             }
-            for(CalcType calcMode = CalcType.EasyAdd; calcMode < CalcType.Num; ++calcMode )
+            for(CalcType calcMode = CalcType.EasyAdd; calcMode < CalcType.End; ++calcMode )
             {
                 AllTestResult[(int)calcMode] = new TestResult(calcMode,true );
             }
@@ -108,7 +108,7 @@ namespace CalcLesson
             // Array.Resize keeps the existing entries, so older results survive and only the
             // EasyAdd-onward slots are filled.
             Array.Resize(ref AllTestResult, 6);
-            for( CalcType calcMode = CalcType.EasyAdd; calcMode < CalcType.Num; ++calcMode )
+            for( CalcType calcMode = CalcType.EasyAdd; calcMode < CalcType.End; ++calcMode )
             {
                 AllTestResult[(int)calcMode] = new TestResult(calcMode , true);
             }

@@ -77,7 +77,7 @@ namespace CalcLesson
             this.tableLevelDescription.ColumnCount = 2;
             this.tableLevelDescription.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLevelDescription.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tableLevelDescription.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLevelDescription.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLevelDescription.Location = new System.Drawing.Point(3, 15);
             this.tableLevelDescription.Name = "tableLevelDescription";
             this.tableLevelDescription.Size = new System.Drawing.Size(206, 0);
