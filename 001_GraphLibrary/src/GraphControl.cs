@@ -348,6 +348,9 @@ namespace GraphLibrary
             // from GraduationMin until the value passes Max.
             while ((myCoordinateX.UseLabel && myCoordinateX.Labels.Length > tagCounter) || (!myCoordinateX.UseLabel && ((value = graduation * myCoordinateX.GraduationKeta) <= myCoordinateX.Max)))
             {
+                // In label mode the label index is the position, as in DrawGraduationY.
+                if (myCoordinateX.UseLabel)
+                    value = tagCounter;
                 int position = myCoordinateX.ToCoordinate(value);
                 string valStr = myCoordinateX.UseLabel ? myCoordinateX.Labels[tagCounter] : value.ToString();
                 SizeF size = this.ChartGraphics.MeasureString(valStr, myCoordinateX.Font);
@@ -593,7 +596,6 @@ namespace GraphLibrary
             this.ExplanationTable.AutoSize = true;
             this.ExplanationTable.ColumnCount = 1;
             this.ExplanationTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.ExplanationTable.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ExplanationTable.Location = new System.Drawing.Point(3, 15);
             this.ExplanationTable.Name = "ExplanationTable";
             this.ExplanationTable.RowCount = 1;
