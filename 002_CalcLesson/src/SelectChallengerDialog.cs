@@ -77,14 +77,8 @@ namespace CalcLesson
                 {
                     test.FailedCount[q.ID]++;
                 }
-                if (test.AverageTime[q.ID] == TestResult.AverageTimeMax)
-                {
-                    test.AverageTime[q.ID] = q.TimeRecord;
-                }
-                else
-                {
-                    test.AverageTime[q.ID] = (test.AverageTime[q.ID] * (test.TryCount[q.ID] - 1) + q.TimeRecord) / test.TryCount[q.ID];
-                }
+                // 平均時間は挑戦回数での平均。初めての問題 (AverageTimeMax、回数 0) はその時間になる。
+                test.AverageTime[q.ID] = (test.AverageTime[q.ID] * (test.TryCount[q.ID] - 1) + q.TimeRecord) / test.TryCount[q.ID];
             }
             int count = testCase.QuestionList.Count;
             test.History.Add(new ResultHistory(DateTime.Now, totalTime / count, count, totalTime));
