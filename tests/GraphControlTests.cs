@@ -100,39 +100,26 @@ namespace CalcLesson.Tests
             Assert.True(PaintedNear(Color.Pink, x.ToCoordinate(7), y.ToCoordinate(1)));
         }
 
-        [Fact]
-        public void CategoryBarsAndTicksStandAtTheirOwnIndexAlongX()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void CategoryBarsAndTicksStandAtTheirOwnIndex(bool alongX)
         {
             string[] labels = { "a", "b", "c", "d" };
-            GraphHistogram bars = new GraphHistogram(labels, new double[] { 3, 7, 5, 2 }, Color.Orange);
-            chart.CoordinateX.GraduationLineColor = Color.Magenta;
+            double[] values = { 3, 7, 5, 2 };
+            GraphHistogram bars = alongX ? new GraphHistogram(labels, values, Color.Orange) : new GraphHistogram(values, labels, Color.Orange);
+            Coordinate category = alongX ? (Coordinate)chart.CoordinateX : chart.CoordinateY;
+            Coordinate other = alongX ? (Coordinate)chart.CoordinateY : chart.CoordinateX;
+            category.GraduationLineColor = Color.Magenta;
             Draw(bars);
 
-            Assert.Equal(labels, chart.CoordinateX.Labels);
-            int axis = chart.CoordinateY.ToCoordinate(chart.CoordinateY.Origin.Value);
+            Assert.Equal(labels, category.Labels);
+            int axis = other.ToCoordinate(other.Origin.Value);
             for (int i = 0; i < labels.Length; i++)
             {
-                int position = chart.CoordinateX.ToCoordinate(i);
-                Assert.Equal(position, bars.chartPoints[i].X);
-                Assert.True(PaintedNear(Color.Magenta, position, axis + 5));
-            }
-        }
-
-        [Fact]
-        public void CategoryBarsAndTicksStandAtTheirOwnIndexAlongY()
-        {
-            string[] labels = { "a", "b", "c" };
-            GraphHistogram bars = new GraphHistogram(new double[] { 3, 7, 5 }, labels, Color.Orange);
-            chart.CoordinateY.GraduationLineColor = Color.Magenta;
-            Draw(bars);
-
-            Assert.Equal(labels, chart.CoordinateY.Labels);
-            int axis = chart.CoordinateX.ToCoordinate(chart.CoordinateX.Origin.Value);
-            for (int i = 0; i < labels.Length; i++)
-            {
-                int position = chart.CoordinateY.ToCoordinate(i);
-                Assert.Equal(position, bars.chartPoints[i].Y);
-                Assert.True(PaintedNear(Color.Magenta, axis + 5, position));
+                int position = category.ToCoordinate(i);
+                Assert.Equal(position, alongX ? bars.chartPoints[i].X : bars.chartPoints[i].Y);
+                Assert.True(alongX ? PaintedNear(Color.Magenta, position, axis + 5) : PaintedNear(Color.Magenta, axis + 5, position));
             }
         }
 
