@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GraphLibrary;
 using Xunit;
@@ -142,6 +143,13 @@ namespace CalcLesson.Tests
             {
                 dialog.InitDialog(testCase, "Ann");
                 Assert.Equal("かんたん ひきざん に ちょうせん！", dialog.Text);
+
+                // Enter during the countdown, before the first question, judges nothing.
+                TextBox answer = Controls.Find<TextBox>(dialog, "TextBoxAnswer");
+                answer.Text = "5";
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(answer, new object[] { new KeyPressEventArgs('\r') });
+                Assert.Equal("5", answer.Text);
+                Assert.False(Controls.Find<Label>(dialog, "LabelMistake").Visible);
             }
         }
     }

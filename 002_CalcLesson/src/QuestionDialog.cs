@@ -91,7 +91,7 @@ namespace CalcLesson
             if (e.KeyChar == '\r')
             {
                 e.Handled = true;
-                if (TextBoxAnswer.Text.Length > 0)
+                if (TextBoxAnswer.Text.Length > 0 && CurrentQuestionNo >= 0)
                 {
                     JudgeAnswer();
                 }
@@ -115,7 +115,7 @@ namespace CalcLesson
         {
             LabelMistake.Visible = false;
             int input = Convert.ToInt16(TextBoxAnswer.Text);
-            // CurrentQuestionNo is valid here because the answer box is only judged after the
+            // CurrentQuestionNo is valid here because KeyPress judges the answer box only after the
             // countdown has shown question 0.
             bool bJudgement = (input == testCase.QuestionList[CurrentQuestionNo].Answer);
             TextBoxAnswer.Text = "";
