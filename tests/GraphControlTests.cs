@@ -73,6 +73,11 @@ namespace CalcLesson.Tests
             Assert.True(legend.Visible);
             Assert.Equal(new[] { "たしざん", "a much longer legend name" }, notes.Select(l => l.Text));
             Assert.True(legend.Width > notes.Max(l => l.Width));
+
+            // An X axis too short for one tick's room is drawn with no tick instead of failing.
+            form.ClientSize = new Size(100, 500);
+            chart.Draw();
+            chart.Refresh();
         }
 
         [Fact]
@@ -121,6 +126,11 @@ namespace CalcLesson.Tests
                 Assert.Equal(position, alongX ? bars.chartPoints[i].X : bars.chartPoints[i].Y);
                 Assert.True(alongX ? PaintedNear(Color.Magenta, position, axis + 5) : PaintedNear(Color.Magenta, axis + 5, position));
             }
+
+            // No categories at all draw an empty chart.
+            Draw(alongX ? new GraphHistogram(new string[0], new double[0], Color.Orange) : new GraphHistogram(new double[0], new string[0], Color.Orange));
+            chart.Refresh();
+            Assert.Empty(category.Labels);
         }
 
         [Fact]
@@ -131,6 +141,12 @@ namespace CalcLesson.Tests
             Assert.Equal("GraphCollectionEditor", editor.GetType().Name);
             MethodInfo newItemTypes = editor.GetType().GetMethod("CreateNewItemTypes", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.Equal(new[] { typeof(GraphXY), typeof(GraphHistogram), typeof(GraphLine), typeof(GraphBGColor) }, newItemTypes.Invoke(editor, null));
+            // The add-item menu creates each of them.
+            MethodInfo create = editor.GetType().GetMethod("CreateInstance", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (Type type in (Type[])newItemTypes.Invoke(editor, null))
+            {
+                Assert.IsType(type, create.Invoke(editor, new object[] { type }));
+            }
         }
     }
 }

@@ -16,14 +16,14 @@ namespace GraphLibrary
         /// <summary>
         /// Tries 0, 30, 45 and 90 degrees in turn and keeps the first rotation whose bounding width
         /// fits 70% of the per-tick space. 90 degrees is accepted regardless. LabelMaxSize is
-        /// replaced by the rotated bounds. A gradCnt of 0 throws DivideByZeroException.
+        /// replaced by the rotated bounds. A gradCnt of 0 (no label) counts as 1.
         /// </summary>
         protected override void CalcRotatedLabelSize(int gradCnt)
         {
             //caluculating scale and max label size
             //label size
             const Double labelSpace = 0.7;
-            var nextLabelRoomSize = this.Length / gradCnt * labelSpace;
+            var nextLabelRoomSize = this.Length / Math.Max(gradCnt, 1) * labelSpace;
             var angleList = new double[] { 0.0, Math.PI / 6.0, Math.PI / 4.0, Math.PI / 2.0 };
 
             for (int i = 0; i < angleList.Length; i++)

@@ -11,6 +11,10 @@ namespace GraphLibrary
         public Color[] bgColors;
         public bool isHorizontal;
 
+        public GraphBGColor()
+        {
+        }
+
         public GraphBGColor(double[] Values, bool bHorizontal, Color[] bgColors)
         {
             this.Values = Values;
@@ -150,6 +154,7 @@ namespace GraphLibrary
             {
                 SolidBrush brush = new SolidBrush(bgColors[i]);
                 graphics.FillRectangle(brush, rectangles[i]);
+                brush.Dispose();
             }
         }
     }

@@ -371,6 +371,8 @@ namespace GraphLibrary
                 DrawString(this.myCoordinateX.Title, myCoordinateX.Font, brush,
                     (this.pictGraphArea.Margin.Left + this.pictGraphArea.Width / 2) - (int)(this.myCoordinateX.TitleSize().Width / 2), axisLineY - this.myCoordinateX.LabelMaxSize.Height);
             }
+            pen.Dispose();
+            brush.Dispose();
         }
 
         private void DrawGraduationY()
@@ -424,6 +426,8 @@ namespace GraphLibrary
                     myCoordinateY.StartPosition + (myCoordinateY.Length / 2) - (int)size.Width / 2);
                 DrawRotatedString(str, myCoordinateY.Font, brush, pt.X, pt.Y, 90.0f);
             }
+            pen.Dispose();
+            brush.Dispose();
 
         }
         private void DrawAllGraphes()
@@ -449,8 +453,9 @@ namespace GraphLibrary
                 maxX--;
             if (maxY >= myCoordinateY.EndPosition)
                 maxY--;
-            ChartGraphics.DrawRectangle(new System.Drawing.Pen(myFrameColor,1.0f), minX, minY, maxX - minX,
-                maxY - minY);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(myFrameColor,1.0f))
+                ChartGraphics.DrawRectangle(pen, minX, minY, maxX - minX,
+                    maxY - minY);
         }
         private void DrawXAxis()
         {
@@ -466,7 +471,8 @@ namespace GraphLibrary
             int axisY = myCoordinateY.ToCoordinate(myCoordinateY.Origin.Value);
             int axisStart = myCoordinateX.ToCoordinate(myCoordinateX.Min);
             int axisEnd = myCoordinateX.ToCoordinate(myCoordinateX.Max);
-            this.ChartGraphics.DrawLine(new System.Drawing.Pen(myCoordinateX.AxisLineColor), axisStart, axisY, axisEnd, axisY);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(myCoordinateX.AxisLineColor))
+                this.ChartGraphics.DrawLine(pen, axisStart, axisY, axisEnd, axisY);
         }
         private void DrawYAxis()
         {
@@ -478,7 +484,8 @@ namespace GraphLibrary
             int axisX = myCoordinateX.ToCoordinate(myCoordinateX.Origin.Value);
             int axisStart = myCoordinateY.ToCoordinate(myCoordinateY.Min);
             int axisEnd = myCoordinateY.ToCoordinate(myCoordinateY.Max);
-            this.ChartGraphics.DrawLine(new System.Drawing.Pen(myCoordinateY.AxisLineColor), axisX, axisStart, axisX, axisEnd);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(myCoordinateY.AxisLineColor))
+                this.ChartGraphics.DrawLine(pen, axisX, axisStart, axisX, axisEnd);
         }
         private void Coordinate_PropertyChanged(object sender, EventArgs e)
         {
@@ -552,6 +559,11 @@ namespace GraphLibrary
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && myChartGraphics != null)
+            {
+                myChartGraphics.Dispose();
+                pictGraphArea.Image.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -161,6 +161,7 @@ namespace GraphLibrary
 					graphics.DrawLine(drawPen, pt.X, pt.Y, startPos + 1, pt.Y);
 				}
 			}
+			drawPen.Dispose();
 		}
 
 		public int LineWidth

@@ -10,6 +10,10 @@ namespace GraphLibrary
         public bool isHorizontal;
         public double Value = double.NaN;
 
+        public GraphLine()
+        {
+        }
+
         /// <summary>
         /// A vertical line sits at X = Value; a horizontal line sits at Y = Value.
         /// </summary>
@@ -108,6 +112,7 @@ namespace GraphLibrary
 
             System.Drawing.Pen pen = new System.Drawing.Pen(this.ForgroundColor);
             graphics.DrawLines(pen, chartPoints);
+            pen.Dispose();
         }
 
     }

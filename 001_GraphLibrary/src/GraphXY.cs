@@ -179,6 +179,8 @@ namespace GraphLibrary
 				// 4-pixel square marker centred on the point.
 				graphics.FillRectangle(brush, pt.X - pointListSize / 2, pt.Y - pointListSize / 2, pointListSize, pointListSize);
 			}
+			drawPen.Dispose();
+			brush.Dispose();
 		}
 	}
 }
