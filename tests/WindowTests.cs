@@ -110,7 +110,7 @@ namespace CalcLesson.Tests
                 Assert.Equal(new double[] { 2, 3 }, lines[0].PointX);
                 Assert.Equal(new double[] { 1 }, lines[1].PointX);
 
-                TableLayoutPanel levels = Controls.Find<TableLayoutPanel>(dialog, "tableLayoutPanel1");
+                TableLayoutPanel levels = Controls.Find<TableLayoutPanel>(dialog, "tableCalcTypeLevel");
                 Assert.Equal("かけざん", levels.GetControlFromPosition(0, 0).Text);
                 Assert.Equal("たまご(てすとまち 69)", levels.GetControlFromPosition(1, 0).Text);
                 Assert.Equal("かんたん ひきざん", levels.GetControlFromPosition(0, 5).Text);
@@ -118,8 +118,8 @@ namespace CalcLesson.Tests
                 Assert.Equal("(1びょう～1.5びょう)", description.GetControlFromPosition(1, 1).Text);
                 Assert.Equal("（ぜんぶおわっていない）", description.GetControlFromPosition(1, 6).Text);
                 // Both group boxes show their rows.
-                Assert.True(Controls.Find<GroupBox>(dialog, "groupBox1").Height > levels.GetControlFromPosition(0, 0).Bottom);
-                Assert.True(Controls.Find<GroupBox>(dialog, "groupBox2").Height < dialog.ClientSize.Height / 2);
+                Assert.True(Controls.Find<GroupBox>(dialog, "groupCalcTypeLevel").Height > levels.GetControlFromPosition(0, 0).Bottom);
+                Assert.True(Controls.Find<GroupBox>(dialog, "groupLevelDescription").Height < dialog.ClientSize.Height / 2);
 
                 GraphControl each = Controls.Find<GraphControl>(dialog, "EachTypeChart");
                 Assert.Equal("にがてなかけざん(10)", each.Title);

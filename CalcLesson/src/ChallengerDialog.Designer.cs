@@ -45,9 +45,9 @@ namespace CalcLesson
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.RecordChart = new GraphLibrary.GraphControl();
             this.splitContainer3 = new System.Windows.Forms.SplitContainer();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.groupCalcTypeLevel = new System.Windows.Forms.GroupBox();
+            this.tableCalcTypeLevel = new System.Windows.Forms.TableLayoutPanel();
+            this.groupLevelDescription = new System.Windows.Forms.GroupBox();
             this.EachTypeChart = new GraphLibrary.GraphControl();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.splitContainer1.Panel1.SuspendLayout();
@@ -56,8 +56,8 @@ namespace CalcLesson
             this.splitContainer3.Panel1.SuspendLayout();
             this.splitContainer3.Panel2.SuspendLayout();
             this.splitContainer3.SuspendLayout();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
+            this.groupCalcTypeLevel.SuspendLayout();
+            this.groupLevelDescription.SuspendLayout();
             this.SuspendLayout();
             // 
             // comboCalcType
@@ -154,8 +154,8 @@ namespace CalcLesson
             // 
             // splitContainer3.Panel1
             // 
-            this.splitContainer3.Panel1.Controls.Add(this.groupBox1);
-            this.splitContainer3.Panel1.Controls.Add(this.groupBox2);
+            this.splitContainer3.Panel1.Controls.Add(this.groupCalcTypeLevel);
+            this.splitContainer3.Panel1.Controls.Add(this.groupLevelDescription);
             this.splitContainer3.Panel1.RightToLeft = System.Windows.Forms.RightToLeft.No;
             // 
             // splitContainer3.Panel2
@@ -167,45 +167,45 @@ namespace CalcLesson
             this.splitContainer3.SplitterDistance = 212;
             this.splitContainer3.TabIndex = 1;
             // 
-            // groupBox1
+            // groupCalcTypeLevel
             // 
-            this.groupBox1.Controls.Add(this.tableLayoutPanel1);
-            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox1.Location = new System.Drawing.Point(0, 0);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(212, 220);
-            this.groupBox1.TabIndex = 0;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "けいさんごとのレベル";
+            this.groupCalcTypeLevel.Controls.Add(this.tableCalcTypeLevel);
+            this.groupCalcTypeLevel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupCalcTypeLevel.Location = new System.Drawing.Point(0, 0);
+            this.groupCalcTypeLevel.Name = "groupCalcTypeLevel";
+            this.groupCalcTypeLevel.Size = new System.Drawing.Size(212, 220);
+            this.groupCalcTypeLevel.TabIndex = 0;
+            this.groupCalcTypeLevel.TabStop = false;
+            this.groupCalcTypeLevel.Text = "けいさんごとのレベル";
             // 
-            // tableLayoutPanel1
+            // tableCalcTypeLevel
             // 
-            this.tableLayoutPanel1.ColumnCount = 2;
-            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel1.Location = new System.Drawing.Point(3, 15);
-            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.RowCount = 5;
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanel1.Size = new System.Drawing.Size(206, 202);
-            this.tableLayoutPanel1.TabIndex = 0;
+            this.tableCalcTypeLevel.ColumnCount = 2;
+            this.tableCalcTypeLevel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableCalcTypeLevel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableCalcTypeLevel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableCalcTypeLevel.Location = new System.Drawing.Point(3, 15);
+            this.tableCalcTypeLevel.Name = "tableCalcTypeLevel";
+            this.tableCalcTypeLevel.RowCount = 5;
+            this.tableCalcTypeLevel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableCalcTypeLevel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableCalcTypeLevel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableCalcTypeLevel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableCalcTypeLevel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableCalcTypeLevel.Size = new System.Drawing.Size(206, 202);
+            this.tableCalcTypeLevel.TabIndex = 0;
             // 
-            // groupBox2
+            // groupLevelDescription
             // 
-            this.groupBox2.AutoSize = true;
-            this.groupBox2.Controls.Add(this.tableLevelDescription);
-            this.groupBox2.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.groupBox2.Location = new System.Drawing.Point(0, 220);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(212, 18);
-            this.groupBox2.TabIndex = 2;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "レベルのせつめい";
+            this.groupLevelDescription.AutoSize = true;
+            this.groupLevelDescription.Controls.Add(this.tableLevelDescription);
+            this.groupLevelDescription.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.groupLevelDescription.Location = new System.Drawing.Point(0, 220);
+            this.groupLevelDescription.Name = "groupLevelDescription";
+            this.groupLevelDescription.Size = new System.Drawing.Size(212, 18);
+            this.groupLevelDescription.TabIndex = 2;
+            this.groupLevelDescription.TabStop = false;
+            this.groupLevelDescription.Text = "レベルのせつめい";
             // 
             // EachTypeChart
             // 
@@ -267,9 +267,9 @@ namespace CalcLesson
             this.splitContainer3.Panel1.PerformLayout();
             this.splitContainer3.Panel2.ResumeLayout(false);
             this.splitContainer3.ResumeLayout(false);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.groupCalcTypeLevel.ResumeLayout(false);
+            this.groupLevelDescription.ResumeLayout(false);
+            this.groupLevelDescription.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -278,11 +278,11 @@ namespace CalcLesson
 
         private System.Windows.Forms.ComboBox comboCalcType;
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupCalcTypeLevel;
         private System.Windows.Forms.SplitContainer splitContainer3;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel tableCalcTypeLevel;
         private System.Windows.Forms.TableLayoutPanel tableLevelDescription;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox groupLevelDescription;
         private GraphLibrary.GraphControl RecordChart;
         private System.Windows.Forms.ToolTip toolTip;
     }

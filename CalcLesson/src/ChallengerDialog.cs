@@ -42,7 +42,7 @@ namespace CalcLesson
                 comboCalcType.Items.Add(new CalcTypeItem(type));
             }
             ShowLevelDiscription();
-            toolTip.SetToolTip(this.groupBox2, TOOL_TIP);
+            toolTip.SetToolTip(this.groupLevelDescription, TOOL_TIP);
         }
 
         public void ShowLevelDiscription()
@@ -138,7 +138,7 @@ namespace CalcLesson
         {
             // Clearing the table makes GetControlFromPosition return null, so labels are rebuilt
             // on every load and no rows are left over from an earlier user.
-            this.tableLayoutPanel1.Controls.Clear();
+            this.tableCalcTypeLevel.Controls.Clear();
 
             int checkRow = 0;
             int checkValueMaxWidth = 0;
@@ -156,24 +156,24 @@ namespace CalcLesson
                     additional = "(てすとまち " + challenge + ")";
                 }
 
-                Label check = (Label) this.tableLayoutPanel1.GetControlFromPosition(0, checkRow);
+                Label check = (Label) this.tableCalcTypeLevel.GetControlFromPosition(0, checkRow);
                 if (check == null)
                 {
                     check = new Label();
                     check.AutoSize = true;
-                    this.tableLayoutPanel1.Controls.Add(check, 0, checkRow);
+                    this.tableCalcTypeLevel.Controls.Add(check, 0, checkRow);
                 }
                 check.Text = CalcTypeClass.ToString(value.TestType);
                 check.BackColor = QuestionDialog.LevelColor[level];
                 checkValueMaxWidth = Math.Max(checkValueMaxWidth, check.Width);
                 checkMaxHeight = check.Height;
 
-                check = (Label)this.tableLayoutPanel1.GetControlFromPosition(1, checkRow);
+                check = (Label)this.tableCalcTypeLevel.GetControlFromPosition(1, checkRow);
                 if (check == null)
                 {
                     check = new Label();
                     check.AutoSize = true;
-                    this.tableLayoutPanel1.Controls.Add(check, 1, checkRow);
+                    this.tableCalcTypeLevel.Controls.Add(check, 1, checkRow);
                 }
                 check.Text = QuestionDialog.LevelString[level] + additional;
                 check.BackColor = QuestionDialog.LevelColor[level];
@@ -187,12 +187,12 @@ namespace CalcLesson
             // iteration order as the first loop.
             foreach (TestResult value in CurrentUserProperty.AllTestResult)
             {
-                Label check = (Label) this.tableLayoutPanel1.GetControlFromPosition(0, checkRow);
+                Label check = (Label) this.tableCalcTypeLevel.GetControlFromPosition(0, checkRow);
                 check.AutoSize = false;
                 check.Width = checkValueMaxWidth;
                 check.Height = checkMaxHeight;
 
-                check = (Label) this.tableLayoutPanel1.GetControlFromPosition(1, checkRow);
+                check = (Label) this.tableCalcTypeLevel.GetControlFromPosition(1, checkRow);
                 check.AutoSize = false;
                 check.Width = checkExpMaxWidth;
                 check.Height = checkMaxHeight;

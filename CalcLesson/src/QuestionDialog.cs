@@ -30,7 +30,7 @@ namespace CalcLesson
         private Timer Timer;
         private ProgressBar Progress;
         private ContextMenuStrip contextMenuStrip1;
-        private Label label1;
+        private Label LabelQuestionCount;
 
 
         public static string[] LevelString = {
@@ -71,7 +71,7 @@ namespace CalcLesson
             string calcType = "";
             calcType = CalcTypeClass.ToString(test.calcType);
             Text = calcType + " に ちょうせん！";
-            label1.Text = String.Format("もんだいは ぜんぶで {0} もん", testCase.QuestionList.Count);
+            LabelQuestionCount.Text = String.Format("もんだいは ぜんぶで {0} もん", testCase.QuestionList.Count);
         }
 
         private void ShowCountDown()
@@ -365,7 +365,7 @@ namespace CalcLesson
             this.Timer = new System.Windows.Forms.Timer(this.components);
             this.Progress = new System.Windows.Forms.ProgressBar();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.label1 = new System.Windows.Forms.Label();
+            this.LabelQuestionCount = new System.Windows.Forms.Label();
             this.tableLayoutPanel2.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -384,7 +384,7 @@ namespace CalcLesson
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 50F));
             this.tableLayoutPanel2.Controls.Add(this.TextTime, 1, 0);
-            this.tableLayoutPanel2.Controls.Add(this.label1, 0, 0);
+            this.tableLayoutPanel2.Controls.Add(this.LabelQuestionCount, 0, 0);
             this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanel2.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -463,14 +463,14 @@ namespace CalcLesson
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(61, 4);
             // 
-            // label1
+            // LabelQuestionCount
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(3, 0);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(138, 12);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "もんだいは ぜんぶで XX もん";
+            this.LabelQuestionCount.AutoSize = true;
+            this.LabelQuestionCount.Location = new System.Drawing.Point(3, 0);
+            this.LabelQuestionCount.Name = "LabelQuestionCount";
+            this.LabelQuestionCount.Size = new System.Drawing.Size(138, 12);
+            this.LabelQuestionCount.TabIndex = 1;
+            this.LabelQuestionCount.Text = "もんだいは ぜんぶで XX もん";
             // 
             // QuestionDialog
             // 
