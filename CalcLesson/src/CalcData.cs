@@ -83,10 +83,10 @@ namespace CalcLesson
         public void CreateNewUser(string user)
         {
             UserName = user;
-            AllTestResult = new TestResult[6];
+            AllTestResult = new TestResult[(int)CalcType.End];
 
             // Drill types from Multiple up to EasyAdd get plain records; EasyAdd up to End get
-            // overflow-aware ones, so the array needs (int)CalcType.End to be at most 6.
+            // overflow-aware ones.
             for (CalcType calcMode = CalcType.Multiple; calcMode < CalcType.EasyAdd; ++calcMode)
             {
                 AllTestResult[(int)calcMode] = new TestResult(calcMode);
@@ -99,15 +99,15 @@ namespace CalcLesson
 
         public void UpdateChallengerDataV1ToV2()
         {
-            // Records with 6 or more drill types are left unchanged, so running this twice does
-            // nothing.
-            if(AllTestResult.Length >= 6 )
+            // Records that already hold every drill type are left unchanged, so running this twice
+            // does nothing.
+            if(AllTestResult.Length >= (int)CalcType.End )
             {
                 return;
             }
             // Array.Resize keeps the existing entries, so older results survive and only the
             // EasyAdd-onward slots are filled.
-            Array.Resize(ref AllTestResult, 6);
+            Array.Resize(ref AllTestResult, (int)CalcType.End);
             for( CalcType calcMode = CalcType.EasyAdd; calcMode < CalcType.End; ++calcMode )
             {
                 AllTestResult[(int)calcMode] = new TestResult(calcMode , true);

@@ -36,8 +36,8 @@ namespace CalcLesson
 
             InitializeComponent();
 
-            // Only the kinds from Multiple up to underlying value 5 are listed in the combo.
-            for (CalcType type = CalcType.Multiple; (int)type < 6; type++)
+            // Every kind from Multiple up to End is listed in the combo.
+            for (CalcType type = CalcType.Multiple; type < CalcType.End; type++)
             {
                 comboCalcType.Items.Add(new CalcTypeItem(type));
             }
