@@ -51,7 +51,7 @@ namespace CalcLesson
             int checkMaxHeight = 0;
             string toolTip = TOOL_TIP;
 
-            string level5discription =
+            string unfinishedLevelDescription =
               "もんだいは ぜんぶで 81もん" + "(かんたんでは 36 もん)" + "あるよ。"
             + "すべての もんだいに こたえていないときは このレベルになるよ。";
 
@@ -61,7 +61,7 @@ namespace CalcLesson
                 // only when a label is created.
                 if (i == QuestionDialog.LevelString.Length - 1)
                 {
-                    toolTip = level5discription;
+                    toolTip = unfinishedLevelDescription;
                 }
                 
                 Label check = (Label) this.tableLevelDescription.GetControlFromPosition(0, i);
