@@ -216,11 +216,11 @@ namespace CalcLesson
 
             if (level > 0 )
             {
-                from = ((double)(QuestionDialog.LevelTime[level - 1]) * 0.001) + "びょう";
+                from = (QuestionDialog.LevelTime[level - 1] * 0.001) + "びょう";
             }
             if (level < (QuestionDialog.LevelTime.Length))
             {
-                to = ((double)(QuestionDialog.LevelTime[level]) * 0.001) + "びょう";
+                to = (QuestionDialog.LevelTime[level] * 0.001) + "びょう";
             }
             return ("(" + from + "～" + to + ")");
         }
@@ -264,7 +264,7 @@ namespace CalcLesson
                     // timestamps, so every kind shares one x axis and equal times line up. For
                     // example, timestamps t1<t2<t3 map to 1, 2, 3 even if this kind has only t2.
                     x[counter] = xAxis.IndexOf(history.Time) + 1;
-                    y[counter] = (double)history.Average * convertToSeconds;
+                    y[counter] = history.Average * convertToSeconds;
                     counter++;
                 }
                 GraphXY current = new GraphXY(x, y, graphColor[value.TestType], graphStyle[value.TestType]);
@@ -368,7 +368,7 @@ namespace CalcLesson
             foreach(KeyValuePair<double,Question> counter in TimeToQuestion)
             {
                 xLabels[sortCount] = counter.Value.Expression;
-                y[sortCount] = ((double)(counter.Key)) * ToSeconds;
+                y[sortCount] = counter.Key * ToSeconds;
                 sortCount--;
                 if (sortCount < 0)
                 {

@@ -68,9 +68,7 @@ namespace CalcLesson
             TextProgress.Text = "";
             TextTime.Text = "";
             LabelQuestion.Text = "";
-            string calcType = "";
-            calcType = CalcTypeClass.ToString(test.calcType);
-            Text = calcType + " に ちょうせん！";
+            Text = CalcTypeClass.ToString(test.calcType) + " に ちょうせん！";
             LabelQuestionCount.Text = String.Format("もんだいは ぜんぶで {0} もん", testCase.QuestionList.Count);
         }
 

@@ -184,7 +184,7 @@ namespace CalcLesson
                 {
                     if (testResult.TryCount[i] > 0)
                     {
-                        double val = (double)testResult.FailedCount[i] / (double)testResult.TryCount[i];
+                        double val = testResult.FailedCount[i] / (double)testResult.TryCount[i];
                         // Exact double comparison works because val is computed the same way as
                         // the set entries.
                         if (time == val)

@@ -439,7 +439,7 @@ namespace GraphLibrary
 					// never more than 10. A length under one tick's room makes grad 0, and
 					// gradPitch becomes infinite.
 					int grad = Math.Min(10, (int)(this.Length / pitch / myFontCount));
-					double gradPitch = (max - min) / (double)grad;
+					double gradPitch = (max - min) / grad;
 					CalcGraduationKeta(gradPitch);
 
 					//step of labels
@@ -481,7 +481,7 @@ namespace GraphLibrary
 
 				// Moves the first tick to the first multiple of pich, counted within each decade,
 				// that is not below min.
-				while ((double)(graduationMin) * myGraduationKeta < min)
+				while (graduationMin * myGraduationKeta < min)
 				{
 					int y;
 					do
@@ -515,10 +515,10 @@ namespace GraphLibrary
 			{
 				// graduationMax ends as the last tick index at or below max. It keeps its old
 				// value when no tick fits.
-				for (int i = graduationMin; (double)i * myGraduationKeta <= max; i += pich)
+				for (int i = graduationMin; i * myGraduationKeta <= max; i += pich)
 				{
 					graduationMax = i;
-					var graduationStr = ((double)i * myGraduationKeta).ToString();
+					var graduationStr = (i * myGraduationKeta).ToString();
 					var measure = chartControl.ChartGraphics.MeasureString(graduationStr, this.Font);
 					this.labelMaxSize.Width = Math.Max(this.labelMaxSize.Width, (int)measure.Width);
 					this.labelMaxSize.Height = Math.Max(this.labelMaxSize.Height, (int)measure.Height);

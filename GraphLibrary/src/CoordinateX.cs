@@ -28,15 +28,15 @@ namespace GraphLibrary
 
             for (int i = 0; i < angleList.Length; i++)
             {
-                var rotateSize = (double)this.LabelMaxSize.Width * Math.Cos(angleList[i]) +
-                    (double)this.LabelMaxSize.Height * Math.Sin(angleList[i]);
+                var rotateSize = this.LabelMaxSize.Width * Math.Cos(angleList[i]) +
+                    this.LabelMaxSize.Height * Math.Sin(angleList[i]);
                 if (rotateSize > nextLabelRoomSize && i < angleList.Length - 1)
                     continue;
  
                 myGraduationLabelAngle = angleList[i];
                 this.labelMaxSize.Height =
-                    (int)Math.Ceiling((Double)this.LabelMaxSize.Width * Math.Sin(angleList[i]) +
-                    (Double)this.LabelMaxSize.Height * Math.Cos(angleList[i]));
+                    (int)Math.Ceiling(this.LabelMaxSize.Width * Math.Sin(angleList[i]) +
+                    this.LabelMaxSize.Height * Math.Cos(angleList[i]));
                 this.labelMaxSize.Width = (int)rotateSize;
                 break;
             }
@@ -65,7 +65,7 @@ namespace GraphLibrary
 			calcScale();
 
 
-			var lastValue = (double)graduationMax * myGraduationKeta;
+			var lastValue = graduationMax * myGraduationKeta;
 
 			min0Position = ToCoordinate( lastValue );
 			var lastLabelSize = chartControl.ChartGraphics.MeasureString(lastValue.ToString(), this.Font);

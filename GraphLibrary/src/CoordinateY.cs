@@ -31,7 +31,7 @@ namespace GraphLibrary
 			calcScale();
 
 			//最初のY軸
-			var firstValue = (double)graduationMin * myGraduationKeta;
+			var firstValue = graduationMin * myGraduationKeta;
 			min0Position = ToCoordinate(firstValue);
 			var firstLabelSize = chartControl.ChartGraphics.MeasureString(firstValue.ToString(), Font);
 			// The first label is centred on its tick, so half its height must fit inside the start
@@ -44,7 +44,7 @@ namespace GraphLibrary
 
 
 			//最後のY軸
-			var lastValue = (Double)graduationMax * myGraduationKeta;
+			var lastValue = graduationMax * myGraduationKeta;
 			min0Position = ToCoordinate(lastValue);
 			var lastLabelSize = chartControl.ChartGraphics.MeasureString(lastValue.ToString(), Font);
 			// The last label extends its full height past the tick toward EndPosition.

@@ -104,11 +104,9 @@ namespace GraphLibrary
             this.rectangles = new Rectangle[seperators_num - 1];
             System.Collections.Generic.List<int> positions = new System.Collections.Generic.List<int>();
             positions.Add(isHorizontal == false ? gradX.ToCoordinate(gradX.Min) : gradY.ToCoordinate(gradY.Min));
-            double valueD;
             foreach (double value in Values)
             {
-                valueD = value;
-                positions.Add(!isHorizontal ? gradX.ToCoordinate(valueD) : gradY.ToCoordinate(valueD));
+                positions.Add(!isHorizontal ? gradX.ToCoordinate(value) : gradY.ToCoordinate(value));
             }
             positions.Add(isHorizontal == false ? gradX.ToCoordinate(gradX.Max) : gradY.ToCoordinate(gradY.Max));
             // Each band covers the full extent of the other axis, from that axis's minimum to its

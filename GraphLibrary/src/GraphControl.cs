@@ -459,7 +459,6 @@ namespace GraphLibrary
         }
         private void DrawXAxis()
         {
-            Color lineColor = myCoordinateX.AxisLineColor;
             if (null == myGraphList)
             {
                 return;
@@ -476,7 +475,6 @@ namespace GraphLibrary
         }
         private void DrawYAxis()
         {
-            Color lineColor = myCoordinateY.AxisLineColor;
             if (null == myGraphList)
             {
                 return;
@@ -533,11 +531,8 @@ namespace GraphLibrary
         {
             if (this.pictGraphArea.Image != null)
             {
-                Image im = this.pictGraphArea.Image;
                 this.pictGraphArea.Image.Dispose();
                 this.pictGraphArea.Image = null;
-                if(im != null)
-                    im.Dispose();
                 myChartGraphics.Dispose();
                 myChartGraphics = null;
             }

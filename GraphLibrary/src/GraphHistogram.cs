@@ -144,7 +144,6 @@ namespace GraphLibrary
 			}
 			System.Drawing.Pen drawPen = new System.Drawing.Pen(this.ForgroundColor, pw);
 
-			pw = pw / 2 + 1;
 			if (myPointX == null)
 			{
 				foreach (var pt in chartPoints)
