@@ -365,10 +365,10 @@ namespace CalcLesson
             // the last slot. At most MOST_GRAPH_ELEM entries are taken; the rest are ignored.
             int sortCount = graphSize - 1;
             const double ToSeconds = 1.0d / 1000.0f;
-            foreach(KeyValuePair<double,Question> counter in TimeToQuestion)
+            foreach(KeyValuePair<double,Question> entry in TimeToQuestion)
             {
-                xLabels[sortCount] = counter.Value.Expression;
-                y[sortCount] = counter.Key * ToSeconds;
+                xLabels[sortCount] = entry.Value.Expression;
+                y[sortCount] = entry.Key * ToSeconds;
                 sortCount--;
                 if (sortCount < 0)
                 {

@@ -57,21 +57,21 @@ namespace GraphLibrary
 			adjustGraphAreaForLabel1 = 0;
 			calcScale();
 
-			int min0Position = ToCoordinate( Origin.Value );
-			if (min0Position + adjustGraphAreaForLabel0 - labelSize < StartPosition)
+			int tickPosition = ToCoordinate( Origin.Value );
+			if (tickPosition + adjustGraphAreaForLabel0 - labelSize < StartPosition)
 			{
-				adjustGraphAreaForLabel0 = (labelSize - (min0Position - this.StartPosition)) + 1;
+				adjustGraphAreaForLabel0 = (labelSize - (tickPosition - this.StartPosition)) + 1;
 			}
 			calcScale();
 
 
 			var lastValue = graduationMax * myGraduationKeta;
 
-			min0Position = ToCoordinate( lastValue );
+			tickPosition = ToCoordinate( lastValue );
 			var lastLabelSize = chartControl.ChartGraphics.MeasureString(lastValue.ToString(), this.Font);
-			if (min0Position - adjustGraphAreaForLabel1 + lastLabelSize.Width > EndPosition + adjustGraphAreaForLabel1)
+			if (tickPosition - adjustGraphAreaForLabel1 + lastLabelSize.Width > EndPosition + adjustGraphAreaForLabel1)
 			{
-				adjustGraphAreaForLabel1 = min0Position + (int)lastLabelSize.Width - (EndPosition + adjustGraphAreaForLabel1);
+				adjustGraphAreaForLabel1 = tickPosition + (int)lastLabelSize.Width - (EndPosition + adjustGraphAreaForLabel1);
 			}
 			calcScale();
 

@@ -23,34 +23,34 @@ namespace GraphLibrary
 			adjustGraphAreaForLabel1 = 0;
 			calcScale();
 
-			int min0Position = ToCoordinate( Origin.Value );
-			if (min0Position - labelSize < StartPosition)
+			int tickPosition = ToCoordinate( Origin.Value );
+			if (tickPosition - labelSize < StartPosition)
 			{
-				adjustGraphAreaForLabel0 = (StartPosition - (min0Position - labelSize)) + 1;
+				adjustGraphAreaForLabel0 = (StartPosition - (tickPosition - labelSize)) + 1;
 			}
 			calcScale();
 
 			//最初のY軸
 			var firstValue = graduationMin * myGraduationKeta;
-			min0Position = ToCoordinate(firstValue);
+			tickPosition = ToCoordinate(firstValue);
 			var firstLabelSize = chartControl.ChartGraphics.MeasureString(firstValue.ToString(), Font);
 			// The first label is centred on its tick, so half its height must fit inside the start
 			// of the axis.
-			if (min0Position - firstLabelSize.Height / 2f < StartPosition)
+			if (tickPosition - firstLabelSize.Height / 2f < StartPosition)
 			{
-				adjustGraphAreaForLabel0 = StartPosition - (min0Position - (int)firstLabelSize.Height / 2);
+				adjustGraphAreaForLabel0 = StartPosition - (tickPosition - (int)firstLabelSize.Height / 2);
 			}
 			calcScale();
 
 
 			//最後のY軸
 			var lastValue = graduationMax * myGraduationKeta;
-			min0Position = ToCoordinate(lastValue);
+			tickPosition = ToCoordinate(lastValue);
 			var lastLabelSize = chartControl.ChartGraphics.MeasureString(lastValue.ToString(), Font);
 			// The last label extends its full height past the tick toward EndPosition.
-			if (min0Position + lastLabelSize.Height > EndPosition)
+			if (tickPosition + lastLabelSize.Height > EndPosition)
 			{
-				adjustGraphAreaForLabel1 = min0Position + (int)lastLabelSize.Height - EndPosition;
+				adjustGraphAreaForLabel1 = tickPosition + (int)lastLabelSize.Height - EndPosition;
 			}
 			calcScale();
 
