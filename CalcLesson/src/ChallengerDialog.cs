@@ -49,7 +49,7 @@ namespace CalcLesson
         {
             int checkMaxWidth = 0, checkTimeWidth = 0;
             int checkMaxHeight = 0;
-            string toolTip = TOOL_TIP;
+            string toolTipText = TOOL_TIP;
 
             string unfinishedLevelDescription =
               "もんだいは ぜんぶで 81もん" + "(かんたんでは 36 もん)" + "あるよ。"
@@ -61,7 +61,7 @@ namespace CalcLesson
                 // only when a label is created.
                 if (i == QuestionDialog.LevelString.Length - 1)
                 {
-                    toolTip = unfinishedLevelDescription;
+                    toolTipText = unfinishedLevelDescription;
                 }
                 
                 Label check = (Label) this.tableLevelDescription.GetControlFromPosition(0, i);
@@ -70,7 +70,7 @@ namespace CalcLesson
                     check = new Label();
                     check.AutoSize = true;
                     this.tableLevelDescription.Controls.Add(check, 0, i);
-                    this.toolTip.SetToolTip(check, toolTip);
+                    this.toolTip.SetToolTip(check, toolTipText);
                 }
                 check.Text = QuestionDialog.LevelString[i];
                 check.BackColor = QuestionDialog.LevelColor[i];
@@ -85,7 +85,7 @@ namespace CalcLesson
                     check = new Label();
                     check.AutoSize = true;
                     this.tableLevelDescription.Controls.Add(check, 1, i);
-                    this.toolTip.SetToolTip(check, toolTip);
+                    this.toolTip.SetToolTip(check, toolTipText);
                 }
                 check.Text = LevelFromTo(i);
                 check.BackColor = QuestionDialog.LevelColor[i];
